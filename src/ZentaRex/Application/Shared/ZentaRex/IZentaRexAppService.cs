@@ -2,7 +2,7 @@ namespace ZentaRex.Application.Shared.ZentaRex
 {
     using Abp.Application.Services;
     using Abp.Dependency;
-    using ZentaRex.Application.Shared.ZentaRex.Dto;
+    using global::ZentaRex.Application.Shared.ZentaRex.Dto;
     
     /// <summary>
     /// Abp registers this as transient, so every resolution gets a new instance and no state is
