@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Net.Http;
-using Abp.Application.Services;
 using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
@@ -11,7 +10,7 @@ namespace ZentaRex.Application.Shared.SlipStream
     /// <summary>
     /// Sends GET requests to the remote data service at the configured SlipStream:BaseUrl.
     /// </summary>
-    public class SlipStreamService : ApplicationService, ISlipStreamService
+    public class SlipStreamService : ISlipStreamService
     {
         private static readonly HttpClient Client = new HttpClient();
         private readonly IConfiguration _configuration;
