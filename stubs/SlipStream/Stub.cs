@@ -112,9 +112,10 @@ namespace SlipStream
                 var zip = Query(r, "zip");
                 var subject = Items("addresses").FirstOrDefault(match => Text(match["address"], "zip") == zip
                     && string.Equals(Text(match["address"], "deliveryLine"), Query(r, "deliveryLine"), StringComparison.OrdinalIgnoreCase));
+                var origin = subject == null ? default : Coords(subject["coordinates"]);
                 var comparables = subject == null ? new List<JsonObject>() : Items("sales")
                     .Where(sale => Text(sale["address"], "zip") == zip)
-                    .Select(sale => { sale["distance"] = Math.Round(Miles(Coords(subject["coordinates"]), Coords(sale["coordinates"])), 3); return sale; })
+                    .Select(sale => { sale["distance"] = Math.Round(Miles(origin, Coords(sale["coordinates"])), 3); return sale; })
                     .OrderBy(sale => (double)sale["distance"])
                     .ToList();
                 if (comparables.Count == 0) return Answer(new JsonObject { ["value"] = 0, ["comparables"] = new JsonArray() });
@@ -179,8 +180,9 @@ namespace SlipStream
             app.MapGet("/schools/get", (HttpRequest r) =>
             {
                 var invalid = new[] { "lat", "lng" }.Where(name => !double.TryParse(Query(r, name), NumberStyles.Float, CultureInfo.InvariantCulture, out _)).ToList();
+                var here = invalid.Count > 0 ? default : Point(Query(r, "lat") + "," + Query(r, "lng"));
                 var schools = invalid.Count > 0 ? new List<JsonObject>() : Items("schools")
-                    .Select(school => (school, miles: Miles(Point(Query(r, "lat") + "," + Query(r, "lng")), Coords(school["coordinates"]))))
+                    .Select(school => (school, miles: Miles(here, Coords(school["coordinates"]))))
                     .Where(near => near.miles <= 5)
                     .OrderBy(near => near.miles)
                     .Select(near => near.school)
